@@ -66,7 +66,10 @@ namespace 删除微信缓存
 
             FolderBrowserDialog folderBrowserDialog1 = new FolderBrowserDialog { Description = @"请选择微信缓存目录" };
             if (folderBrowserDialog1.ShowDialog() == DialogResult.OK)
+            {
                 _weChatFilesPath = folderBrowserDialog1.SelectedPath;
+                txtCustomPath.Text = _weChatFilesPath;
+            }
         }
 
         private void Form1_FormClosing(object sender, FormClosingEventArgs e)
