@@ -51,6 +51,7 @@ namespace 删除微信缓存
 
         private void btnStart_Click(object sender, EventArgs e)
         {
+            if (cbCustom.Checked) _weChatFilesPath = txtCustomPath.Text;
             CheckWeChatDir();
             Start();
         }
@@ -144,6 +145,7 @@ namespace 删除微信缓存
                 return;
             }
             progressBar1.Maximum = _num;
+            btnStart.Enabled = false;
             Thread thDelete = new Thread(DeleteFileByPath);
             thDelete.Start();
         }
@@ -159,8 +161,8 @@ namespace 删除微信缓存
             {
                 var file = _files[i];
                 // GetFiles joins with a backslash, so a picked root such as "C:\" yields a doubled
-                // separator. This collapses it back to one.
-                file = file.Replace("\\\\", "\\");
+                // separator. This collapses it back to one, after the leading "\\" of a network path.
+                file = file.Substring(0, 1) + file.Substring(1).Replace("\\\\", "\\");
 
                 // Percent done is (i + 1) / (Count / 100). For example, with 400 files the first
                 // file gives 0.25 and the 200th gives 50.
@@ -174,10 +176,18 @@ namespace 删除微信缓存
                 }
                 if (File.Exists(file))
                 {
-                    File.Delete(file);
-                    // This runs on the worker thread, so every control update goes through Invoke
-                    // with the delegates bound in Form1_Load.
-                    lboxLog.Invoke(addInfo2Box, ("成功删除：" + file));
+                    try
+                    {
+                        File.Delete(file);
+                        // This runs on the worker thread, so every control update goes through Invoke
+                        // with the delegates bound in Form1_Load.
+                        lboxLog.Invoke(addInfo2Box, ("成功删除：" + file));
+                    }
+                    catch (Exception)
+                    {
+                        lboxLog.Invoke(addInfo2Box, ("删除失败：" + file));
+                        _errFile++;
+                    }
                 }
                 else
                 {
@@ -191,6 +201,7 @@ namespace 删除微信缓存
             }
             lboxLog.Invoke(addInfo2Box, string.Format("操作完成！！！【文件数：{0},成功删除：{1}，删除失败：{2}】",
                                                       _num, (_num - _errFile), _errFile));
+            btnStart.Invoke(new MethodInvoker(() => btnStart.Enabled = true));
         }
 
         #region 关闭微信操作
@@ -244,9 +255,9 @@ namespace 删除微信缓存
                     // the scan has no effect.
                     if (_saveMsgFolder)
                     {
-                        // This tests the full path, so any subfolder whose path contains "Msg" is
-                        // skipped along with its whole subtree.
-                        if (folderName.Contains("Msg"))
+                        // This tests the folder's own name, so any subfolder whose path below the
+                        // cache folder contains "Msg" is skipped along with its whole subtree.
+                        if (d.Name.Contains("Msg"))
                         {//如果是保护MSG文件夹则排除MSG下所有文件夹
                             continue;
                         }

@@ -45,6 +45,19 @@ namespace 删除微信缓存.Tests
             return root;
         }
 
+        // Answers every message box and folder picker that opens over the form, as a user would.
+        private static System.Windows.Forms.Timer Answer(Form form, DialogResult result)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                foreach (var open in Application.OpenForms.Cast<Form>().Where(f => f != form).ToArray())
+                    open.DialogResult = result;
+            };
+            timer.Start();
+            return timer;
+        }
+
         [Fact]
         public void OpensWithTheDefaultCachePath()
         {
@@ -68,19 +81,29 @@ namespace 删除微信缓存.Tests
         public void ClearsEveryFileAndCountsTheFailures()
         {
             var form = ShowForm();
-            string root = NewFolder("a.dat", Path.Combine("img", "b.dat"), Path.Combine("img", "2024", "c.dat"));
+            string root = NewFolder("a.dat", "locked.dat", Path.Combine("img", "b.dat"), Path.Combine("img", "2024", "c.dat"));
+            string locked = Path.Combine(root, "locked.dat");
             Call(form, "GetFiles", root);
             File.Delete(Path.Combine(root, "img", "2024", "c.dat")); // listed, then gone
+            Process.Start("chattr", "+i \"" + locked + "\"").WaitForExit(); // cannot be deleted, even by root
             var bar = Field<ProgressBar>(form, "progressBar1");
             bar.Maximum = Field<int>(form, "_num");
 
-            Call(form, "DeleteFileByPath", new object[] { null });
+            try
+            {
+                Call(form, "DeleteFileByPath", new object[] { null });
+            }
+            finally
+            {
+                Process.Start("chattr", "-i \"" + locked + "\"").WaitForExit();
+            }
 
-            Assert.Empty(Directory.GetFiles(root, "*", SearchOption.AllDirectories));
+            Assert.Equal(new[] { locked }, Directory.GetFiles(root, "*", SearchOption.AllDirectories));
             var log = Log(form);
             Assert.Equal(2, log.Count(l => l.StartsWith("成功删除：")));
             Assert.Single(log, l => l.StartsWith("删除失败：") && l.EndsWith("c.dat"));
-            Assert.Equal("操作完成！！！【文件数：3,成功删除：2，删除失败：1】", log.Last());
+            Assert.Single(log, l => l.StartsWith("删除失败：") && l.EndsWith("locked.dat"));
+            Assert.Equal("操作完成！！！【文件数：4,成功删除：2，删除失败：2】", log.Last());
             Assert.Equal(bar.Maximum, bar.Value);
             Assert.Equal("进度：100.00%", Field<Label>(form, "laTips").Text);
         }
@@ -109,6 +132,28 @@ namespace 删除微信缓存.Tests
             Call(form, "Start");
 
             Assert.Equal(new[] { "默认缓存路径不存在，请手动指定路径！" }, Log(form));
+        }
+
+        [Fact]
+        public void StartClearsTheTypedFolderOnceWhileItRuns()
+        {
+            var form = ShowForm();
+            string root = NewFolder("a.dat", "b.dat", "c.dat");
+            Field<CheckBox>(form, "cbCustom").Checked = true;
+            Field<TextBox>(form, "txtCustomPath").Text = root;
+            var start = Field<Button>(form, "btnStart");
+
+            using (Answer(form, DialogResult.Yes))
+            {
+                start.PerformClick();
+                start.PerformClick(); // while the files are being deleted
+                while (!start.Enabled)
+                    Application.DoEvents();
+            }
+
+            Assert.Empty(Directory.GetFiles(root));
+            Assert.Single(Log(form), l => l.StartsWith("共找到3个文件"));
+            Assert.Equal("操作完成！！！【文件数：3,成功删除：3，删除失败：0】", Log(form).Last());
         }
 
         [Fact]
