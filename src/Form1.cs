@@ -46,7 +46,7 @@ namespace 删除微信缓存
             _weChatFilesPath = GetMyDocumentsPath() + @"\WeChat Files";
             _files = new List<string>();
 
-            txtCustomPath.Text = _weChatFilesPath ?? "";
+            txtCustomPath.Text = _weChatFilesPath;
         }
 
         private void btnStart_Click(object sender, EventArgs e)
@@ -247,10 +247,8 @@ namespace 删除微信缓存
                 }
 
                 // 递归遍历子文件夹 
-                DirectoryInfo dic = new DirectoryInfo(path);
-                foreach (DirectoryInfo d in dic.GetDirectories())
+                foreach (DirectoryInfo d in di.GetDirectories())
                 {
-                    var folderName = d.FullName;
                     // The keep-history flag is read at scan time, so changing the checkbox after
                     // the scan has no effect.
                     if (_saveMsgFolder)
@@ -262,7 +260,7 @@ namespace 删除微信缓存
                             continue;
                         }
                     }
-                    GetFiles(folderName);
+                    GetFiles(d.FullName);
                 }
             }
             catch (Exception)
